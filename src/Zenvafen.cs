@@ -525,10 +525,8 @@ public class Zenvafen : MonoBehaviour {
 		
 		//Area where the buttons will be drawned.
 		touchModelRect = new Rect(Screen.width / 2f - mainButtonWidth / 2f, yOffeset * (Screen.height / 1000f), mainButtonWidth, fixedButtonSize);
-		// arRect and cameraRect are the same rectangle. The camera check comes first and returns,
-		// so it takes the tap when menu is AR.
 		arRect = new Rect((Screen.width / 10f) * 1f ,Screen.height - fixedButtonSize - (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
-		cameraRect = new Rect((Screen.width / 10f) * 1f ,Screen.height - fixedButtonSize - (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
+		cameraRect = new Rect((Screen.width / 10f) * 3f ,Screen.height - fixedButtonSize - (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
 		languageRect = new Rect((Screen.width / 10f) * 5f ,Screen.height - fixedButtonSize - (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
 		menuRect = new Rect((Screen.width / 10f) * 7f ,Screen.height - fixedButtonSize - (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
 		flashRect = new Rect((Screen.width / 10f) * 7f , (yOffeset * (Screen.height / 1000f)),fixedButtonSize, fixedButtonSize);
@@ -588,9 +586,7 @@ public class Zenvafen : MonoBehaviour {
 			//Start AR function
 			if(arRect.Contains(MousePosition()) )
 			{
-				//Set Reactivate
-				CameraDevice.Instance.Start();
-				menu = MenuOption.AR;
+				LuanchAR();
 				wasAnyButtonRecentlyTouched = true;
 				
 				Invoke("ReleaseButtons", buttonsTimeReleaser);
@@ -736,7 +732,9 @@ public class Zenvafen : MonoBehaviour {
 	
 	public void LuanchAR()
 	{
-		
+		//Set Reactivate
+		CameraDevice.Instance.Start();
+		menu = MenuOption.AR;
 	}
 	
 	float ReSize(float dimension)
