@@ -30,7 +30,7 @@ namespace UnityEngine
 		// The finger is held down and is now at (x, y).
 		public static void Hold(float x, float y)
 		{
-			Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+			Input.mousePosition = Flip(new Vector3(x, y, 0));
 			Input.held = true;
 		}
 
@@ -68,6 +68,12 @@ namespace UnityEngine
 			Send("OnGUI");
 			Input.down = Input.held = false;
 			Input.key = KeyCode.None;
+		}
+
+		// GUI coordinates run down from the top, the screen's up from the bottom.
+		internal static Vector3 Flip(Vector3 point)
+		{
+			return new Vector3(point.x, Screen.height - point.y, 0);
 		}
 
 		static List<MonoBehaviour> Behaviours()

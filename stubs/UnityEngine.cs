@@ -116,7 +116,7 @@ namespace UnityEngine
 		// The ray hits the first object whose collider holds its screen point.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
-			Vector3 point = new Vector3(ray.origin.x, Screen.height - ray.origin.y, 0);
+			Vector3 point = Engine.Flip(ray.origin);
 			Collider hit = Engine.scene.Select(o => o.GetComponent<Collider>()).FirstOrDefault(c => c != null && c.rect.Contains(point));
 			hitInfo = new RaycastHit { transform = hit == null ? null : hit.transform };
 			return hit != null;
@@ -281,7 +281,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			Console.WriteLine("button " + text + " " + Shown(position));
-			return Input.GetMouseButtonDown(0) && Shown(position).Contains(new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y, 0));
+			return Input.GetMouseButtonDown(0) && Shown(position).Contains(Engine.Flip(Input.mousePosition));
 		}
 
 		public static string TextArea(Rect position, string text)
