@@ -156,7 +156,7 @@ public class Zenvafen : MonoBehaviour {
 	//This is the time that if any button is touched it takes that time to release the buttons.
 	public float buttonsTimeReleaser = 0.6f;
 	//This is the textfield for comments.
-	string comments;
+	string comments = "Comments";
 	
 	//How often do you want to show the tuturial?
 	bool showTutorial = true;
@@ -265,7 +265,7 @@ public class Zenvafen : MonoBehaviour {
 		GUI.DrawTexture(menuBackgroundRect, commentBackgound);
 		
 		//Set the text area
-		comments = GUI.TextArea( new Rect( 0, Screen.height / 2 , Screen.width , Screen.height / 4 ) , "Comments" );
+		comments = GUI.TextArea( new Rect( 0, Screen.height / 2 , Screen.width , Screen.height / 4 ) , comments );
 		
 		// Both conditions must hold. A Back tap during the release delay is dropped rather than
 		// queued.
@@ -549,8 +549,8 @@ public class Zenvafen : MonoBehaviour {
 			GUI.DrawTexture(cameraRect, cameraButton);
 			GUI.DrawTexture(languageRect, languageButton);
 			GUI.DrawTexture(menuRect, menuButton);
-		// The flash button shows only in AR mode once the tutorial is gone and no target is
-		// visible, but its tap check below does not test those last two conditions.
+		// The flash button shows, and takes taps, only in AR mode once the tutorial is gone and no
+		// target is visible.
 		if(menu == MenuOption.AR && !showTutorial && isVisible == false)
 			GUI.DrawTexture(flashRect, flashButton);	
 		
@@ -572,7 +572,7 @@ public class Zenvafen : MonoBehaviour {
 				return;
 			}
 			//Enable or disable flash
-			if(flashRect.Contains(MousePosition()) && menu == MenuOption.AR)
+			if(flashRect.Contains(MousePosition()) && menu == MenuOption.AR && !showTutorial && isVisible == false)
 			{
 				mFlashEnabled = !mFlashEnabled;
 				// mFlashEnabled is flipped before the call and not checked against its result, so
@@ -630,8 +630,10 @@ public class Zenvafen : MonoBehaviour {
 			//Menu, Here you are going to found other options like the Comments or the web.
 			if(menuRect.Contains(MousePosition()) && menu == MenuOption.AR)
 			{
-				// Unlike the other buttons, this does not set wasAnyButtonRecentlyTouched.
 				Application.OpenURL("http://www.partner-site.example");
+				//Stops you from pushing the button a lot of times.
+				wasAnyButtonRecentlyTouched = true;
+				Invoke ("ReleaseButtons", buttonsTimeReleaser);
 				return;
 			}
 		}
