@@ -333,11 +333,11 @@ public class Zenvafen : MonoBehaviour {
 			
 			// Example: a texture 1024 wide on a 1080-wide screen gives |(|1024-1080|) - 1024| =
 			// |56-1024| = 968.
-			float Angle = Mathf.Abs(Mathf.Abs(spanishTest.width - Screen.width) - spanishTest.width);
+			float heightScale = Mathf.Abs(Mathf.Abs(spanishTest.width - Screen.width) - spanishTest.width);
 			
 			// height / 100 is integer division. A 2048-high texture gives 20, so the view height
 			// is 20 * 968 = 19360.
-			viewRect = new Rect (0f, 0f, Screen.width, (((spanishTest.height / 100) * Angle )));
+			viewRect = new Rect (0f, 0f, Screen.width, (((spanishTest.height / 100) * heightScale )));
 				//	Shows the scrollbar.
 				scrollPos = GUI.BeginScrollView (position, scrollPos, viewRect, false, true);
 				//  Coustomize the scrollbar graphics.
