@@ -337,7 +337,7 @@ public class Zenvafen : MonoBehaviour {
 			
 			// height / 100 is integer division. A 2048-high texture gives 20, so the view height
 			// is 20 * 968 = 19360.
-			viewRect = new Rect (0f, 0f, Screen.width, (((spanishTest.height / 100) * heightScale )));
+			viewRect = new Rect (0f, 0f, Screen.width, (spanishTest.height / 100) * heightScale);
 				//	Shows the scrollbar.
 				scrollPos = GUI.BeginScrollView (position, scrollPos, viewRect, false, true);
 				//  Coustomize the scrollbar graphics.
@@ -678,7 +678,7 @@ public class Zenvafen : MonoBehaviour {
 		
 		// This converts to GUI space, whose y runs downward. On a 1920-high screen, a touch at
 		// y=1900 becomes 20.
-		mouse = new Vector3(mouse.x, (Input.mousePosition.y - (Screen.height * 1)) * -1,0);
+		mouse = new Vector3(mouse.x, (Input.mousePosition.y - Screen.height) * -1,0);
 		
 		return mouse;
 	}
@@ -710,7 +710,7 @@ public class Zenvafen : MonoBehaviour {
 			//Destroy initial objects.
 			Destroy(lRendered);
 			//file name
-			string lFilePath = System.IO.Path.Combine( Application.persistentDataPath , "Picture "+(pictureCount) + ".png");
+			string lFilePath = System.IO.Path.Combine( Application.persistentDataPath , "Picture " + pictureCount + ".png");
 			//Write PNG file
 			System.IO.File.WriteAllBytes(lFilePath, lPhotoBytes);
 			//Increase the counter of pictures
@@ -741,11 +741,9 @@ public class Zenvafen : MonoBehaviour {
 	
 	float ReSize(float dimension)
 	{
-		float width;
 		// A dimension of exactly 512 maps to the full screen width; anything else maps to half. On
 		// a 1080-wide screen that is 1080 or 540.
-		width = (dimension != 512) ? Screen.width / 2 : Screen.width;
-		return width;
+		return (dimension != 512) ? Screen.width / 2 : Screen.width;
 	}
 	
 	Rect AttractionLocalizer(Texture image, int imageNumber, int attractionNumber)
@@ -755,10 +753,10 @@ public class Zenvafen : MonoBehaviour {
 		
 		// imageColumn and imageRow are always 0, so x and y are always 0. imageNumber and
 		// attractionNumber are not read.
-		int x = (int)(imageColumn * (int)Screen.width / 2);
-		int y = (int)(imageRow * (int)Screen.width / 2);
-		int width = ((int)ReSize(image.width));
-		int height = ((int)ReSize(image.height));
+		int x = imageColumn * Screen.width / 2;
+		int y = imageRow * Screen.width / 2;
+		int width = (int)ReSize(image.width);
+		int height = (int)ReSize(image.height);
 		return new Rect(x, y, width, height);
 	}
 	#endregion
