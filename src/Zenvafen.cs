@@ -24,11 +24,11 @@ public class Zenvafen : MonoBehaviour {
 	 Rect arRect;
 	//This is the image in the camera button.
 	 public Texture cameraButton;
-	//This is were the ar button will be drawn.
+	//This is were the camera button will be drawn.
 	 Rect cameraRect;
 	 //This is the image in the language button.
 	 public Texture languageButton;
-	//This is were the ar button will be drawn.
+	//This is were the language button will be drawn.
 	 Rect languageRect;
 	 //This is the image in the menu button.
 	 public Texture menuButton;
